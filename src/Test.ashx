@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="Test.ashx.cs" Class="ScrollPagerWeb.Test" %>
