@@ -25,7 +25,7 @@ namespace ScrollPagerWeb
             //返回10条记录，并根据页码返回数量
             var result = members.Skip((pageIndex - 1)*10).Take(10).ToList();
             //生成Html
-            response.Write(GernateHTML(result));
+            response.Write(GenerateHTML(result));
 
         }
 
@@ -77,7 +77,7 @@ namespace ScrollPagerWeb
             public String MemberNo { get; set; }
         }
 
-        private static string GernateHTML(List<Member> list)
+        private static string GenerateHTML(List<Member> list)
         {
 
             // An empty page writes an empty body.
